@@ -49,6 +49,7 @@ namespace Telrino.OnTime.Stopwatch
             this.contextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmiStart = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiStop = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiStopAll = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiSubmit = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.tsmiCancel = new System.Windows.Forms.ToolStripMenuItem();
@@ -57,6 +58,7 @@ namespace Telrino.OnTime.Stopwatch
             this.toolStripLeft = new System.Windows.Forms.ToolStrip();
             this.tsbStart = new System.Windows.Forms.ToolStripButton();
             this.tsbStop = new System.Windows.Forms.ToolStripButton();
+            this.tsbStopAll = new System.Windows.Forms.ToolStripButton();
             this.tsbSubmit = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.tsbCancel = new System.Windows.Forms.ToolStripButton();
@@ -65,6 +67,7 @@ namespace Telrino.OnTime.Stopwatch
             this.tsbSearch = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
             this.btnToggleDetailWindow = new System.Windows.Forms.ToolStripButton();
+            this.tsbDefault = new System.Windows.Forms.ToolStripButton();
             this.tsbSettings = new System.Windows.Forms.ToolStripButton();
             this.tsbHelp = new System.Windows.Forms.ToolStripButton();
             this.toolStripRight = new System.Windows.Forms.ToolStrip();
@@ -246,6 +249,7 @@ namespace Telrino.OnTime.Stopwatch
             this.contextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmiStart,
             this.tsmiStop,
+            this.tsmiStopAll,
             this.tsmiSubmit,
             this.toolStripSeparator1,
             this.tsmiCancel,
@@ -270,6 +274,15 @@ namespace Telrino.OnTime.Stopwatch
             this.tsmiStop.Text = "Stop";
             this.tsmiStop.ToolTipText = "Stops the timer(s) for the selected item(s).";
             this.tsmiStop.Click += new System.EventHandler(this.tsmiStop_Click);
+            // 
+            // tsmiStopAll
+            // 
+            this.tsmiStopAll.Image = ((System.Drawing.Image)(resources.GetObject("tsmiStopAll.Image")));
+            this.tsmiStopAll.Name = "tsmiStopAll";
+            this.tsmiStopAll.Size = new System.Drawing.Size(117, 22);
+            this.tsmiStopAll.Text = "Stop All";
+            this.tsmiStopAll.ToolTipText = "Stops every running timer.";
+            this.tsmiStopAll.Click += new System.EventHandler(this.tsmiStopAll_Click);
             // 
             // tsmiSubmit
             // 
@@ -325,6 +338,7 @@ namespace Telrino.OnTime.Stopwatch
             this.toolStripLeft.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsbStart,
             this.tsbStop,
+            this.tsbStopAll,
             this.tsbSubmit,
             this.toolStripSeparator2,
             this.tsbCancel,
@@ -333,6 +347,7 @@ namespace Telrino.OnTime.Stopwatch
             this.tsbSearch,
             this.toolStripSeparator5,
             this.btnToggleDetailWindow,
+            this.tsbDefault,
             this.tsbSettings,
             this.tsbHelp});
             this.toolStripLeft.Location = new System.Drawing.Point(3, 0);
@@ -360,6 +375,16 @@ namespace Telrino.OnTime.Stopwatch
             this.tsbStop.Size = new System.Drawing.Size(23, 22);
             this.tsbStop.Text = "Stops the timer(s) for the selected item(s).";
             this.tsbStop.Click += new System.EventHandler(this.tsbStop_Click);
+            // 
+            // tsbStopAll
+            // 
+            this.tsbStopAll.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.tsbStopAll.Image = ((System.Drawing.Image)(resources.GetObject("tsbStopAll.Image")));
+            this.tsbStopAll.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbStopAll.Name = "tsbStopAll";
+            this.tsbStopAll.Size = new System.Drawing.Size(23, 22);
+            this.tsbStopAll.Text = "Stops every running timer.";
+            this.tsbStopAll.Click += new System.EventHandler(this.tsbStopAll_Click);
             // 
             // tsbSubmit
             // 
@@ -425,6 +450,16 @@ namespace Telrino.OnTime.Stopwatch
             this.btnToggleDetailWindow.Size = new System.Drawing.Size(23, 22);
             this.btnToggleDetailWindow.ToolTipText = "Hides the timer properties window.";
             this.btnToggleDetailWindow.Click += new System.EventHandler(this.tsbToggleDetails_Click);
+            // 
+            // tsbDefault
+            // 
+            this.tsbDefault.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.tsbDefault.Image = ((System.Drawing.Image)(resources.GetObject("tsbDefault.Image")));
+            this.tsbDefault.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbDefault.Name = "tsbDefault";
+            this.tsbDefault.Size = new System.Drawing.Size(23, 22);
+            this.tsbDefault.Text = "Restores the default window size and column widths.";
+            this.tsbDefault.Click += new System.EventHandler(this.tsbDefault_Click);
             // 
             // tsbSettings
             // 
@@ -531,6 +566,7 @@ namespace Telrino.OnTime.Stopwatch
         private System.Windows.Forms.ContextMenuStrip contextMenu;
         private System.Windows.Forms.ToolStripMenuItem tsmiStart;
         private System.Windows.Forms.ToolStripMenuItem tsmiStop;
+        private System.Windows.Forms.ToolStripMenuItem tsmiStopAll;
         private System.Windows.Forms.ToolStripMenuItem tsmiCancel;
         private System.Windows.Forms.ToolStripMenuItem tsmiRemove;
         private System.Windows.Forms.ToolStripMenuItem tsmiSubmit;
@@ -549,6 +585,7 @@ namespace Telrino.OnTime.Stopwatch
         private System.Windows.Forms.ToolStrip toolStripLeft;
         private System.Windows.Forms.ToolStripButton tsbStart;
         private System.Windows.Forms.ToolStripButton tsbStop;
+        private System.Windows.Forms.ToolStripButton tsbStopAll;
         private System.Windows.Forms.ToolStripButton tsbSubmit;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.ToolStripButton tsbCancel;
@@ -556,6 +593,7 @@ namespace Telrino.OnTime.Stopwatch
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
         private System.Windows.Forms.ToolStripButton tsbSearch;
         private System.Windows.Forms.ToolStripButton btnToggleDetailWindow;
+        private System.Windows.Forms.ToolStripButton tsbDefault;
         private System.Windows.Forms.ColumnHeader PriorityColumn;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;        
         private System.Windows.Forms.ToolStripStatusLabel tslSearching;

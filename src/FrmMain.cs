@@ -1049,8 +1049,10 @@ namespace Telrino.OnTime.Stopwatch
         //--------------------------------------------------------------------
         private void SaveAndRefresh()
         {
-            // Saves on every state change, so timer data survives a crash. It also updates the
+            // Saves on every state change, so timer data survives a crash. The saved list is set
+            // from the rows first, as the tray icon counts its running timers. It also updates the
             // tray icon and this form's buttons, status bar and details pane.
+            StopWatchSave.Instance.activeUserReference.TimerItems = GetTrackerItems();
             StopWatchSave.Save();
             Program.SetIconInfo();
             SetButtonStates();

@@ -1,0 +1,48 @@
+using System;
+using System.Windows.Forms;
+
+namespace Telrino.OnTime.Stopwatch
+{
+    /// <summary>
+    /// Asks for the server URL and opens FrmLogin; it closes with OK once FrmLogin has signed in.
+    /// </summary>
+    public partial class FrmConfig : Form
+    {
+        public static int IsShown { get; set; }
+        public static FrmConfig Instance { get; set; }
+
+        public FrmConfig()
+        {
+            InitializeComponent();
+        }
+
+        //--------------------------------------------------------------------
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            txtUrl.Text = StopWatchSave.Instance.activeUrl;
+
+            Instance = this;
+            IsShown++;
+        }
+
+        //--------------------------------------------------------------------
+        protected override void OnClosed(EventArgs e)
+        {
+            base.OnClosed(e);
+
+            if (this.Equals(Instance)) Instance = null;
+            IsShown--;
+        }
+
+        //--------------------------------------------------------------------
+        private void btnLogin_Click(object sender, EventArgs e)
+        {
+            // logOut drops the saved instance, so it is loaded again before the URL is set.
+            OnTimeHandler.logOut();
+            StopWatchSave.Load();
+            StopWatchSave.Instance.activeUrl = txtUrl.Text;
+            OnTimeTimerMethods.TryLogin(false, this);
+        }
+    }
+}
