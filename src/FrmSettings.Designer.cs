@@ -48,7 +48,7 @@ namespace Telrino.OnTime.Stopwatch
             // cboRounding
             // 
             this.cboRounding.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboRounding.Location = new System.Drawing.Point(160, 12);
+            this.cboRounding.Location = new System.Drawing.Point(175, 12);
             this.cboRounding.Name = "cboRounding";
             this.cboRounding.Size = new System.Drawing.Size(150, 21);
             this.cboRounding.TabIndex = 0;
@@ -62,7 +62,7 @@ namespace Telrino.OnTime.Stopwatch
             // 
             // nudInterval
             // 
-            this.nudInterval.Location = new System.Drawing.Point(160, 39);
+            this.nudInterval.Location = new System.Drawing.Point(175, 39);
             this.nudInterval.Maximum = new decimal(new int[] { 480, 0, 0, 0 });
             this.nudInterval.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.nudInterval.Name = "nudInterval";
@@ -80,7 +80,7 @@ namespace Telrino.OnTime.Stopwatch
             // cboTimeUnit
             // 
             this.cboTimeUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboTimeUnit.Location = new System.Drawing.Point(160, 65);
+            this.cboTimeUnit.Location = new System.Drawing.Point(175, 65);
             this.cboTimeUnit.Name = "cboTimeUnit";
             this.cboTimeUnit.Size = new System.Drawing.Size(150, 21);
             this.cboTimeUnit.TabIndex = 2;
@@ -112,7 +112,7 @@ namespace Telrino.OnTime.Stopwatch
             // btnOk
             // 
             this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnOk.Location = new System.Drawing.Point(154, 175);
+            this.btnOk.Location = new System.Drawing.Point(169, 175);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(75, 23);
             this.btnOk.TabIndex = 6;
@@ -122,7 +122,7 @@ namespace Telrino.OnTime.Stopwatch
             // btnCancel
             // 
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(235, 175);
+            this.btnCancel.Location = new System.Drawing.Point(250, 175);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 7;
@@ -132,7 +132,7 @@ namespace Telrino.OnTime.Stopwatch
             // 
             this.AcceptButton = this.btnOk;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(322, 210);
+            this.ClientSize = new System.Drawing.Size(337, 210);
             this.Controls.Add(this.lblRounding);
             this.Controls.Add(this.cboRounding);
             this.Controls.Add(this.lblInterval);

@@ -33,13 +33,13 @@ namespace Telrino.OnTime.Stopwatch
             // 
             this.lblMessage.Location = new System.Drawing.Point(12, 12);
             this.lblMessage.Name = "lblMessage";
-            this.lblMessage.Size = new System.Drawing.Size(360, 45);
+            this.lblMessage.Size = new System.Drawing.Size(360, 60);
             this.lblMessage.Text = "Another timer is running. Only one timer can run at a time, so starting this one will stop it.\r\n\r\nDo you wish to continue?";
             // 
             // btnYes
             // 
             this.btnYes.DialogResult = System.Windows.Forms.DialogResult.Yes;
-            this.btnYes.Location = new System.Drawing.Point(216, 65);
+            this.btnYes.Location = new System.Drawing.Point(216, 80);
             this.btnYes.Name = "btnYes";
             this.btnYes.Size = new System.Drawing.Size(75, 23);
             this.btnYes.TabIndex = 0;
@@ -48,7 +48,7 @@ namespace Telrino.OnTime.Stopwatch
             // btnNo
             // 
             this.btnNo.DialogResult = System.Windows.Forms.DialogResult.No;
-            this.btnNo.Location = new System.Drawing.Point(297, 65);
+            this.btnNo.Location = new System.Drawing.Point(297, 80);
             this.btnNo.Name = "btnNo";
             this.btnNo.Size = new System.Drawing.Size(75, 23);
             this.btnNo.TabIndex = 1;
@@ -58,7 +58,7 @@ namespace Telrino.OnTime.Stopwatch
             // 
             this.AcceptButton = this.btnYes;
             this.CancelButton = this.btnNo;
-            this.ClientSize = new System.Drawing.Size(384, 100);
+            this.ClientSize = new System.Drawing.Size(384, 115);
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.btnYes);
             this.Controls.Add(this.btnNo);

@@ -33,13 +33,13 @@ namespace Telrino.OnTime.Stopwatch
             // 
             this.lblMessage.Location = new System.Drawing.Point(12, 12);
             this.lblMessage.Name = "lblMessage";
-            this.lblMessage.Size = new System.Drawing.Size(360, 45);
+            this.lblMessage.Size = new System.Drawing.Size(360, 60);
             this.lblMessage.Text = "Some items in the tracker hold time that has not been posted as a work log yet.\r\n\r\nDo you wish to exit anyway?";
             // 
             // btnOk
             // 
             this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnOk.Location = new System.Drawing.Point(216, 65);
+            this.btnOk.Location = new System.Drawing.Point(216, 80);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(75, 23);
             this.btnOk.TabIndex = 0;
@@ -48,7 +48,7 @@ namespace Telrino.OnTime.Stopwatch
             // btnCancel
             // 
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(297, 65);
+            this.btnCancel.Location = new System.Drawing.Point(297, 80);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 1;
@@ -58,7 +58,7 @@ namespace Telrino.OnTime.Stopwatch
             // 
             this.AcceptButton = this.btnOk;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(384, 100);
+            this.ClientSize = new System.Drawing.Size(384, 115);
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.btnOk);
             this.Controls.Add(this.btnCancel);

@@ -1,0 +1,76 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Telrino.OnTime.Stopwatch;
+using Xunit;
+
+namespace OnTimeStopwatch.Tests
+{
+    public class ServerTests : IClassFixture<StandInFixture>
+    {
+        private readonly StandInFixture server;
+
+        public ServerTests(StandInFixture server)
+        {
+            this.server = server;
+            Ui.SignIn(server.Url, "alice", "secret").Close();
+        }
+
+        private static TimerItem StoppedAfter(int itemTypeId, int itemId, TimeSpan worked)
+        {
+            TimerItem item = new TimerItem(itemId, itemTypeId, itemId.ToString(), "Item", "Name", "Website", "High", 1);
+            DateTime stop = DateTime.UtcNow;
+            item.StartTimes.Add(stop - worked);
+            item.StopTimes.Add(stop);
+            item.State = TimerItemState.Stopped;
+            return item;
+        }
+
+        [Fact]
+        public void SubmittingPostsTheWorkLogAndTheRemainingEstimateTheFormShowed()
+        {
+            FrmSubmit submit = new FrmSubmit();
+            Assert.True(submit.PreShow(StoppedAfter((int)item_type.defects, 1, TimeSpan.FromMinutes(90))));
+            // 8 h estimated, 1.5 h worked.
+            Assert.Equal("1.500", Ui.Field<TextBox>(submit, "txtTimeSpent").Text);
+            Assert.Equal("6.5", Ui.Field<TextBox>(submit, "remainingEstimatetxt").Text);
+
+            Ui.Click(submit, "btnOk_Click");
+
+            Assert.Equal(DialogResult.OK, submit.DialogResult);
+            Defect defect = OnTimeHandler.getDefectDataByID(1);
+            Assert.Equal(6.5f, defect.remaining_duration.duration);
+            Assert.Equal(2, defect.remaining_duration.time_unit.id);
+        }
+
+        [Fact]
+        public void AnItemWithoutAnEstimateShowsNoneInTheUsersUnit()
+        {
+            FrmSubmit submit = new FrmSubmit();
+            Assert.True(submit.PreShow(StoppedAfter((int)item_type.features, 2, TimeSpan.FromMinutes(30))));
+
+            Assert.Equal("0", Ui.Field<TextBox>(submit, "remainingEstimatetxt").Text);
+            Assert.Equal("h", Ui.Field<Label>(submit, "RemainigEstimateUnittxt").Text);
+        }
+
+        [Fact]
+        public void ABadTokenIsNotGood()
+        {
+            Assert.True(OnTimeHandler.isAccessTokenGood());
+            OnTimeHandler.user.access_token = "bad";
+            Assert.False(OnTimeHandler.isAccessTokenGood());
+        }
+
+        [Theory]
+        [InlineData(0, "LOG", false, 0, 0, "Customer cannot log in|Login page crashes on empty password|Menu overlaps the logo|Update the login screen text")]
+        [InlineData(2, "", false, 0, 0, "App freezes when offline|Dark mode|Update the login screen text")]
+        [InlineData(0, "", true, 4, 3, "Update the login screen text")]
+        [InlineData(1, "", true, 1, 1, "Login page crashes on empty password")]
+        public void AllItemsMatchTheTextTheProjectAndTheFilter(int projectId, string text, bool useFilters, int filterId, int filterType, string names)
+        {
+            var items = OnTimeHandler.getAllItemsData(projectId, text, useFilters, filterId, filterType);
+
+            Assert.Equal(names, string.Join("|", items.Select(i => i.name).OrderBy(n => n)));
+        }
+    }
+}
