@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Telrino.OnTime.Stopwatch;
 using Xunit;
@@ -50,6 +51,53 @@ namespace OnTimeStopwatch.Tests
             Assert.True(((TimerItem)b.Tag).IsStopped());
             Assert.True(((TimerItem)idle.Tag).IsNew());
             Assert.Equal("0 Items in Progress.", Ui.Field<ToolStripStatusLabel>(main, "tslStatus").Text);
+            main.Close();
+        }
+
+        [Fact]
+        public void AColumnClickSortsTheRowsAndASecondReversesThem()
+        {
+            FrmMain main = Ui.OpenTracker(server);
+            Ui.AddRow(main, 1, "Beta");
+            Ui.AddRow(main, 2, "Alpha");
+            Ui.AddRow(main, 3, "Gamma");
+            ListView tracker = Ui.Field<ListView>(main, "lvwTracker");
+
+            Ui.Call(main, "lvwTracker_ColumnClick", null, new ColumnClickEventArgs(2));
+            Assert.Equal("Alpha|Beta|Gamma", string.Join("|", tracker.Items.Cast<ListViewItem>().Select(r => r.SubItems[2].Text)));
+            Ui.Call(main, "lvwTracker_ColumnClick", null, new ColumnClickEventArgs(2));
+            Assert.Equal("Gamma|Beta|Alpha", string.Join("|", tracker.Items.Cast<ListViewItem>().Select(r => r.SubItems[2].Text)));
+            main.Close();
+        }
+
+        [Fact]
+        public void TheDetailsPaneShowsTheTimeLogOfTheSelectedRows()
+        {
+            FrmMain main = Ui.OpenTracker(server);
+            ListViewItem row = Ui.AddRow(main, 1, "Crash");
+            Ui.ClickOn(main, "tsbStart_Click", row);
+            Ui.ClickOn(main, "tsbStop_Click", row);
+            RichTextBox details = Ui.Field<RichTextBox>(main, "txtSelectionInfo");
+
+            Assert.Equal("Defect 1\r\n" + ((TimerItem)row.Tag).TimeLog(), details.Text);
+            details.Select(details.Text.IndexOf("Stop:"), 5);
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), details.SelectionColor.ToArgb());
+
+            Ui.Click(main, "tsbToggleDetails_Click");
+            Assert.False(StopWatchSave.Instance.settings.FrmMainShowDetails);
+            main.Close();
+        }
+
+        [Fact]
+        public void DefaultRestoresTheColumnWidths()
+        {
+            FrmMain main = Ui.OpenTracker(server);
+            ListView tracker = Ui.Field<ListView>(main, "lvwTracker");
+            tracker.Columns[2].Width = 300;
+
+            Ui.Click(main, "tsbDefault_Click");
+
+            Assert.Equal(new[] { 40, 60, 134, 70, 60, 75, 55, 70 }, tracker.Columns.Cast<ColumnHeader>().Select(c => c.Width));
             main.Close();
         }
 
