@@ -34,6 +34,9 @@ namespace OnTimeStopwatch.Tests
             // 8 h estimated, 1.5 h worked.
             Assert.Equal("1.500", Ui.Field<TextBox>(submit, "txtTimeSpent").Text);
             Assert.Equal("6.5", Ui.Field<TextBox>(submit, "remainingEstimatetxt").Text);
+            // A change of unit converts the time spent.
+            Ui.Field<ComboBox>(submit, "cboTimeUnits").SelectedIndex = 0;
+            Assert.Equal("90.000", Ui.Field<TextBox>(submit, "txtTimeSpent").Text);
 
             Ui.Click(submit, "btnOk_Click");
 
@@ -46,11 +49,12 @@ namespace OnTimeStopwatch.Tests
         [Fact]
         public void AnItemWithoutAnEstimateShowsNoneInTheUsersUnit()
         {
+            StopWatchSave.Instance.activeUserReference.TimeUnitTypeId = 3;
             FrmSubmit submit = new FrmSubmit();
             Assert.True(submit.PreShow(StoppedAfter((int)item_type.features, 2, TimeSpan.FromMinutes(30))));
 
             Assert.Equal("0", Ui.Field<TextBox>(submit, "remainingEstimatetxt").Text);
-            Assert.Equal("h", Ui.Field<Label>(submit, "RemainigEstimateUnittxt").Text);
+            Assert.Equal("d", Ui.Field<Label>(submit, "RemainigEstimateUnittxt").Text);
         }
 
         [Fact]
