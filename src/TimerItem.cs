@@ -122,7 +122,7 @@ namespace Telrino.OnTime.Stopwatch {
             get {
                 if (StartTimes.Count == 0) { return FormatSpan(TimeSpan.Zero); }
 
-                DateTime end = IsRunning() || StopTimes.Count == 0 ? DateTime.UtcNow : StopTimes[StopTimes.Count - 1];
+                DateTime end = IsRunning() ? DateTime.UtcNow : StopTimes[StopTimes.Count - 1];
                 return FormatSpan(end - StartTimes[0]);
             }
         }
