@@ -35,13 +35,17 @@ namespace Telrino.OnTime.Stopwatch
             IsShown--;
         }
 
+        /// <summary>
+        /// The URL typed here; FrmLogin signs in against it and makes it the active one on success.
+        /// </summary>
+        public string Url
+        {
+            get { return txtUrl.Text; }
+        }
+
         //--------------------------------------------------------------------
         private void btnLogin_Click(object sender, EventArgs e)
         {
-            // logOut drops the saved instance, so it is loaded again before the URL is set.
-            OnTimeHandler.logOut();
-            StopWatchSave.Load();
-            StopWatchSave.Instance.activeUrl = txtUrl.Text;
             OnTimeTimerMethods.TryLogin(false, this);
         }
     }

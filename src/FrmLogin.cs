@@ -28,10 +28,14 @@ namespace Telrino.OnTime.Stopwatch
             UserInformation user = null;
             try
             {
-                user = OnTimeHandler.makeGetRequest<UserInformation>(string.Format("{0}/api/oauth2/token?grant_type=password&username={1}&password={2}&client_id={3}", StopWatchSave.Instance.activeUrl, HttpUtility.UrlEncode(txtUserName.Text), HttpUtility.UrlEncode(txtPassword.Text), OnTimeTimerMethods.publicIdKey));
+                user = OnTimeHandler.makeGetRequest<UserInformation>(string.Format("{0}/api/oauth2/token?grant_type=password&username={1}&password={2}&client_id={3}", sourceConfig.Url, HttpUtility.UrlEncode(txtUserName.Text), HttpUtility.UrlEncode(txtPassword.Text), OnTimeTimerMethods.publicIdKey));
             }
             catch (WebException) { }
             catch (UriFormatException) { }
+            // A URL with no known scheme is not supported; under Mono an empty one is a file path,
+            // which has no HttpWebRequest.
+            catch (NotSupportedException) { }
+            catch (NullReferenceException) { }
 
             // A refused sign-in keeps the form open for another try.
             if (user == null || user.access_token == null || user.data == null)
@@ -40,6 +44,12 @@ namespace Telrino.OnTime.Stopwatch
                 return;
             }
 
+            // The previous user is signed out only once the server has accepted the next one;
+            // logOut drops the saved instance, so it is loaded again before the URL is set.
+            string url = sourceConfig.Url;
+            OnTimeHandler.logOut();
+            StopWatchSave.Load();
+            StopWatchSave.Instance.activeUrl = url;
             OnTimeHandler.user = user;
             StopWatchSave.Instance.locateUserInData();
             StopWatchSave.Save();

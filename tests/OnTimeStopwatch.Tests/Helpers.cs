@@ -72,7 +72,6 @@ namespace OnTimeStopwatch.Tests
         /// </summary>
         public static FrmConfig SignIn(string url, string userName, string password)
         {
-            OnTimeHandler.user = new UserInformation { access_token = "a" };
             StopWatchSave.Load();
 
             FrmConfig config = new FrmConfig();

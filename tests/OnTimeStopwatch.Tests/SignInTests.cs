@@ -27,17 +27,43 @@ namespace OnTimeStopwatch.Tests
             config.Close();
         }
 
-        [Fact]
-        public void AWrongPasswordLeavesNobodySignedIn()
+        [Theory]
+        [InlineData("")]
+        [InlineData("localhost:{0}")]
+        public void AMistypedUrlIsRefusedInTheLoginForm(string url)
         {
-            FrmConfig config = Ui.SignIn(server.Url, "alice", "wrong");
+            FrmConfig config = Ui.SignIn(string.Format(url, new System.Uri(server.Url).Port), "alice", "secret");
 
+            FrmLogin login = Application.OpenForms.OfType<FrmLogin>().Last();
+            Assert.True(login.Visible);
+            Assert.StartsWith("The sign-in was refused.", Ui.Field<Label>(login, "lblMessage").Text);
             Assert.NotEqual(DialogResult.OK, config.DialogResult);
-            Assert.Null(OnTimeHandler.user.data);
-            Assert.Null(StopWatchSave.Instance.activeUserReference);
-            Assert.Contains(Application.OpenForms.OfType<FrmLogin>(), f => f.Visible);
-            Application.OpenForms.OfType<FrmLogin>().ToList().ForEach(f => f.Close());
+            login.Close();
             config.Close();
+        }
+
+        [Fact]
+        public void ASecondSignInThatIsRefusedOrCancelledKeepsTheSignedInUser()
+        {
+            FrmMain main = Ui.OpenTracker(server);
+            ListViewItem row = Ui.AddRow(main, 1, "Crash");
+            UserInformation alice = OnTimeHandler.user;
+            StoredUser entry = StopWatchSave.Instance.activeUserReference;
+
+            FrmConfig config = Ui.SignIn("http://localhost:" + new System.Uri(server.Url).Port, "alice", "wrong");
+            FrmLogin login = Application.OpenForms.OfType<FrmLogin>().Last();
+            Assert.True(login.Visible);
+            Ui.Click(login, "btnCancel_Click");
+            config.Close();
+
+            Assert.Same(alice, OnTimeHandler.user);
+            Assert.Equal(1, OnTimeHandler.user.data.id);
+            Assert.Equal(server.Url, StopWatchSave.Instance.activeUrl);
+            Assert.Same(entry, StopWatchSave.Instance.activeUserReference);
+            Ui.ClickOn(main, "tsbStart_Click", row);
+            Assert.Equal(TimerItemState.Running, ((TimerItem)row.Tag).State);
+            Assert.Contains(row.Tag, StopWatchSave.Instance.activeUserReference.TimerItems);
+            main.Close();
         }
 
         [Fact]
