@@ -54,6 +54,7 @@ namespace Telrino.OnTime.Stopwatch
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.tsmiCancel = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiRemove = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiSearch = new System.Windows.Forms.ToolStripMenuItem();
             this.txtSelectionInfo = new System.Windows.Forms.RichTextBox();
             this.toolStripLeft = new System.Windows.Forms.ToolStrip();
             this.tsbStart = new System.Windows.Forms.ToolStripButton();
@@ -253,7 +254,8 @@ namespace Telrino.OnTime.Stopwatch
             this.tsmiSubmit,
             this.toolStripSeparator1,
             this.tsmiCancel,
-            this.tsmiRemove});
+            this.tsmiRemove,
+            this.tsmiSearch});
             this.contextMenu.Name = "contextMenu";
             this.contextMenu.Size = new System.Drawing.Size(118, 120);
             // 
@@ -315,6 +317,15 @@ namespace Telrino.OnTime.Stopwatch
             this.tsmiRemove.Text = "Remove";
             this.tsmiRemove.ToolTipText = "Removes the selected item(s) from the tracker.";
             this.tsmiRemove.Click += new System.EventHandler(this.tsmiRemove_Click);
+            // 
+            // tsmiSearch
+            // 
+            this.tsmiSearch.Image = ((System.Drawing.Image)(resources.GetObject("tsmiSearch.Image")));
+            this.tsmiSearch.Name = "tsmiSearch";
+            this.tsmiSearch.Size = new System.Drawing.Size(117, 22);
+            this.tsmiSearch.Text = "Search";
+            this.tsmiSearch.ToolTipText = "Search for items to add to the tracker.";
+            this.tsmiSearch.Click += new System.EventHandler(this.tsmiSearch_Click);
             // 
             // txtSelectionInfo
             // 
@@ -569,6 +580,7 @@ namespace Telrino.OnTime.Stopwatch
         private System.Windows.Forms.ToolStripMenuItem tsmiStopAll;
         private System.Windows.Forms.ToolStripMenuItem tsmiCancel;
         private System.Windows.Forms.ToolStripMenuItem tsmiRemove;
+        private System.Windows.Forms.ToolStripMenuItem tsmiSearch;
         private System.Windows.Forms.ToolStripMenuItem tsmiSubmit;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.StatusStrip statusStrip;
