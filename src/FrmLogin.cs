@@ -55,7 +55,7 @@ namespace Telrino.OnTime.Stopwatch
             StopWatchSave.Save();
             if (FrmMain.Instance != null) FrmMain.Instance.Reset();
 
-            if (sourceConfig != null) sourceConfig.DialogResult = DialogResult.OK;
+            sourceConfig.DialogResult = DialogResult.OK;
             Close();
         }
 
