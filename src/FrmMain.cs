@@ -55,7 +55,7 @@ namespace Telrino.OnTime.Stopwatch
             // Only the primary instance saves the tracker items, window layout and column widths,
             // then clears Instance so the next form to load becomes primary. IsShown counts every
             // open FrmMain, whether or not it is primary.
-            if (Instance.Equals(this))
+            if (this.Equals(Instance))
             {
                 List<int> widths = new List<int>();
                 foreach (ColumnHeader ch in lvwTracker.Columns)
@@ -581,6 +581,7 @@ namespace Telrino.OnTime.Stopwatch
                         // stopped, which is enough because only one can run while concurrency is
                         // off.
                         f.ShowDialog();
+                        f.Dispose();
                         if (f.DialogResult != DialogResult.Yes) return false;
                     }
 
@@ -1092,6 +1093,7 @@ namespace Telrino.OnTime.Stopwatch
 
                 FrmSettings settings = new FrmSettings();
                 settings.ShowDialog();
+                settings.Dispose();
             }
             else
             {

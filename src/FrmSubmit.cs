@@ -37,6 +37,7 @@ namespace Telrino.OnTime.Stopwatch {
 			// Must run before the switch below. The no-estimate branches fall back to
 			// _selectedTimeUnit, which only this call sets.
 			PopulateTimeUnits();
+			if (_timeUnits == null) return false;
 			// Setup checkboxes.
 			SetupCheckBoxes();
 
@@ -295,6 +296,8 @@ namespace Telrino.OnTime.Stopwatch {
 		private void PopulateTimeUnits() {
 			_timeUnits = OnTimeTimerMethods.GetTimeUnits();
 			cboTimeUnits.Items.Clear();
+			// A failed fetch has already shown its message.
+			if (_timeUnits == null) return;
 			foreach (TimeUnit unit in _timeUnits) {
 				cboTimeUnits.Items.Add(unit);
 				if (unit.id == StopWatchSave.Instance.activeUserReference.TimeUnitTypeId) {
@@ -340,7 +343,6 @@ namespace Telrino.OnTime.Stopwatch {
 			}
 			catch (FormatException) {
 				MessageBox.Show("Please Enter a Number for the Remaining Estimate field.");
-				Dispose();
 				return;
 			}
 			
@@ -352,6 +354,7 @@ namespace Telrino.OnTime.Stopwatch {
 
 			// Make API call.
 			HttpWebResponse response;
+			try {
 			response = OnTimeHandler.AddWorklog(_timerItem.ItemID,
 												_timerItem.ItemTypeID,
 												((ListBoxItem)cboWorklogType.SelectedItem).Id,
@@ -360,10 +363,19 @@ namespace Telrino.OnTime.Stopwatch {
 												DateTime.Now,
 												description,
 												_remainingDuration, timeunit.id);
+			}
+			catch (WebException) {
+				response = null;
+			}
+			// An unreachable server gives no response; the dialog stays open for another try.
+			if (response == null) {
+				OnTimeHandler.showAPIErrorMessage();
+				return;
+			}
 
-			// OK is the default. Only BadRequest changes the result to Abort, so a Forbidden
-			// response still returns OK.
-			DialogResult = DialogResult.OK;
+			// Abort is the default. Only a posted work log returns OK, so a refused post keeps
+			// the timer's time.
+			DialogResult = DialogResult.Abort;
 			if (response.StatusCode == HttpStatusCode.BadRequest) {
 				DialogResult = DialogResult.Abort;
 				MessageBox.Show(HttpStatusCode.BadRequest.ToString(), _msgBoxCaption);
@@ -372,6 +384,7 @@ namespace Telrino.OnTime.Stopwatch {
 				MessageBox.Show("You do not have authorization to post a worklog to this item.");
 			}
 			if (response.StatusCode == HttpStatusCode.OK || response.StatusCode == HttpStatusCode.Created) {
+				DialogResult = DialogResult.OK;
 				string responseJson = null;
 				using (StreamReader sr = new StreamReader(response.GetResponseStream())) {
 					responseJson = sr.ReadToEnd();
@@ -383,6 +396,7 @@ namespace Telrino.OnTime.Stopwatch {
 					MessageBox.Show("The item is currently locked. The actual duration and remaing estimate were not updated.");
 				}
 			}
+			response.Close();
 
 
 			
@@ -401,12 +415,14 @@ namespace Telrino.OnTime.Stopwatch {
 
 		private void cboTimeUnits_SelectedIndexChanged(object sender, EventArgs e) {
 			// The conversion must use the old _selectedTimeUnit before it is replaced on the next
-			// line. Invalid text is left unconverted and keeps the old unit.
-			if (cboTimeUnits.SelectedIndex >= 0 && IsValidDouble(txtTimeSpent.Text)) {
+			// line. Invalid text is left unconverted, but the new unit is still taken.
+			if (cboTimeUnits.SelectedIndex >= 0) {
+				if (IsValidDouble(txtTimeSpent.Text)) {
 				// Convert time spent to new time unit.
 				txtTimeSpent.Text = ConvertUnitString(txtTimeSpent.Text,
 														  _selectedTimeUnit,
 														  _timeUnits[cboTimeUnits.SelectedIndex]);
+				}
 				// Set new time unit.
 				_selectedTimeUnit = _timeUnits[cboTimeUnits.SelectedIndex];
 			}

@@ -187,9 +187,9 @@ public class OnTimeHandler
             return null;
         }
 
-        // getSettingsData returns null on failure, and the next line then throws
-        // NullReferenceException.
+        // getSettingsData returns null on failure, after its message; no type is found then.
         Settings userSettings = getSettingsData();
+        if (userSettings == null) return null;
         TypeItem type = new TypeItem();
 
         if((userSettings.item_types.defects != null) && (userSettings.item_types.defects.p_label.Equals(label)))
@@ -575,8 +575,8 @@ public class OnTimeHandler
     {
         List<Item> items = new List<Item>();
 
-        // A null settings result makes the settings.item_types check below throw
-        // NullReferenceException, which the WebException handlers do not catch.
+        // A null settings result, after its message, returns the empty list when the settings
+        // choose the item types below.
         Settings settings = getSettingsData();
         // An empty search adds nothing to the query; a null searchText is not empty, so null
         // passes through this check and adds nothing to the formatted URL.
@@ -596,6 +596,7 @@ public class OnTimeHandler
 
         if (!useFilters)
         {
+            if (settings == null) return items;
             try
             {
                 if (settings.item_types.defects != null)

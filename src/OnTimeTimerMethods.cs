@@ -152,12 +152,13 @@ public class OnTimeTimerMethods
         return tempUnits;
     }
     /// <summary>
-    /// A failed fetch returns null, and the foreach below then throws NullReferenceException.
+    /// A failed fetch, after its message, gives an empty list.
     /// </summary>
     public static List<ListBoxItem> GetWorklogTypes()
     {
         List<ListBoxItem> worklogTypes = new List<ListBoxItem>();
         Worklogtypes esx = OnTimeHandler.getWorkLogTypesData();
+        if (esx == null) return worklogTypes;
         foreach (Worklogtype cd in esx.data)
         {
             ListBoxItem boxItem = new ListBoxItem(cd.id, cd.name);
@@ -294,6 +295,8 @@ public class OnTimeTimerMethods
         //Return a list of onTimeItems which has not only the item id and such, but info on what type it is too
         List<OnTimeItem> finalItemList = new List<OnTimeItem>();
         Settings settings = OnTimeHandler.getSettingsData();
+        // A failed settings fetch has shown its message; without the item types nothing is typed.
+        if (settings == null) return finalItemList;
 
         foreach (Item oldItem in list)
         {

@@ -116,6 +116,7 @@ namespace Telrino.OnTime.Stopwatch {
         /// Stopwatch: 2 Tasks In Progress.".
         /// </summary>
         public static void SetIconInfo() {
+            Icon oldIcon = notifyIcon.Icon;
 
             if(AreTimersRunning()) {
                 int numTimersRunning = NumTimersRunning();
@@ -133,6 +134,7 @@ namespace Telrino.OnTime.Stopwatch {
                 notifyIcon.Text = msgBoxCaption;
                 notifyIcon.Icon = Resources.stopwatch;
             }
+            if (oldIcon != null) oldIcon.Dispose();
         }
 
         #region notify icon events

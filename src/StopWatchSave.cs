@@ -67,6 +67,10 @@ namespace Telrino.OnTime.Stopwatch {
 				createNewInstance();
 			} catch (FileNotFoundException) {
                 createNewInstance();
+			} catch (ArgumentException) {
+                createNewInstance();
+			} catch (InvalidOperationException) {
+                createNewInstance();
 			}
 		}
 

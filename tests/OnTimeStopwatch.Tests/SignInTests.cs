@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Telrino.OnTime.Stopwatch;
@@ -24,6 +26,22 @@ namespace OnTimeStopwatch.Tests
             Assert.True(OnTimeHandler.isAccessTokenGood());
             UrlSave url = StopWatchSave.Instance.SavedUrls.Single(u => u.Url == server.Url);
             Assert.Same(url.Users.Single(u => u.id == 1), StopWatchSave.Instance.activeUserReference);
+            config.Close();
+        }
+
+        [Fact]
+        public void ADamagedSaveFileIsReplacedByAFreshOne()
+        {
+            Ui.SignIn(server.Url, "alice", "secret").Close();
+            string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Telrino", "OnTime StopWatch", "13.2", "OnTimeStopWatch.config");
+            string saved = File.ReadAllText(file);
+            File.WriteAllText(file, saved.Substring(0, saved.Length / 2));
+            StopWatchSave.Instance = null;
+
+            FrmConfig config = Ui.SignIn(server.Url, "alice", "secret");
+
+            Assert.Equal(DialogResult.OK, config.DialogResult);
+            Assert.Same(StopWatchSave.Instance.SavedUrls.Single().Users.Single(), StopWatchSave.Instance.activeUserReference);
             config.Close();
         }
 

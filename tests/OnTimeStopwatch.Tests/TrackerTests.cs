@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Telrino.OnTime.Stopwatch;
 using Xunit;
@@ -33,6 +34,24 @@ namespace OnTimeStopwatch.Tests
             Assert.Equal(!firstStillRuns, ((TimerItem)first.Tag).IsStopped());
             Assert.True(((TimerItem)second.Tag).IsRunning());
             main.Close();
+        }
+
+        [Fact]
+        public void ASecondWindowClosesAfterThePrimaryOne()
+        {
+            FrmMain primary = Ui.OpenTracker(server);
+            FrmMain other = new FrmMain();
+            other.Show();
+
+            // An exception while closing reaches the program as a thread exception.
+            Exception thrown = null;
+            ThreadExceptionEventHandler caught = (sender, e) => thrown = e.Exception;
+            Application.ThreadException += caught;
+            primary.Close();
+            other.Close();
+            Application.ThreadException -= caught;
+
+            Assert.Null(thrown);
         }
 
         [Fact]
