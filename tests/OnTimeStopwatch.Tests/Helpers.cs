@@ -30,14 +30,22 @@ namespace OnTimeStopwatch.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", saveFolder);
             StopWatchSave.Instance = null;
 
+            int port = FreePort();
+            server = new StandInServer(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"));
+            server.Start();
+            Url = "http://127.0.0.1:" + port;
+        }
+
+        /// <summary>
+        /// A loopback port that nothing listens on.
+        /// </summary>
+        public static int FreePort()
+        {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-
-            server = new StandInServer(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"));
-            server.Start();
-            Url = "http://127.0.0.1:" + port;
+            return port;
         }
 
         public void Dispose()

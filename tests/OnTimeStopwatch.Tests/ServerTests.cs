@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Telrino.OnTime.Stopwatch;
@@ -99,10 +97,7 @@ namespace OnTimeStopwatch.Tests
             List<Item> earlier = OnTimeHandler.getAllItemsData(0, "", false, 0, 0);
             FrmSubmit submit = new FrmSubmit();
             Assert.True(submit.PreShow(StoppedAfter((int)item_type.defects, 2, TimeSpan.FromMinutes(30))));
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            StopWatchSave.Instance.activeUrl = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            StopWatchSave.Instance.activeUrl = "http://127.0.0.1:" + StandInFixture.FreePort();
 
             List<string> shown = Ui.Dismissing(() =>
             {
