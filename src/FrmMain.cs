@@ -329,7 +329,7 @@ namespace Telrino.OnTime.Stopwatch
         }
 
         //--------------------------------------------------------------------
-        private void tstbQuckSearch_Leave(object sender, EventArgs e)
+        private void tstbQuickSearch_Leave(object sender, EventArgs e)
         {
             if (tstbQuickSearch.Text == "")
             {
