@@ -14,7 +14,7 @@ namespace Telrino.OnTime.Stopwatch {
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmSubmit));
 			this.gbWorklogInfo = new System.Windows.Forms.GroupBox();
-			this.RemainigEstimateUnittxt = new System.Windows.Forms.Label();
+			this.lblRemainingEstimateUnit = new System.Windows.Forms.Label();
 			this.remainingEstimatetxt = new System.Windows.Forms.TextBox();
 			this.chkRemainingEstimate = new System.Windows.Forms.CheckBox();
 			this.lblTimerLog = new System.Windows.Forms.Label();
@@ -42,7 +42,7 @@ namespace Telrino.OnTime.Stopwatch {
 			// 
 			// gbWorklogInfo
 			// 
-			this.gbWorklogInfo.Controls.Add(this.RemainigEstimateUnittxt);
+			this.gbWorklogInfo.Controls.Add(this.lblRemainingEstimateUnit);
 			this.gbWorklogInfo.Controls.Add(this.remainingEstimatetxt);
 			this.gbWorklogInfo.Controls.Add(this.chkRemainingEstimate);
 			this.gbWorklogInfo.Controls.Add(this.lblTimerLog);
@@ -67,13 +67,13 @@ namespace Telrino.OnTime.Stopwatch {
 			this.gbWorklogInfo.TabStop = false;
 			this.gbWorklogInfo.Text = "Worklog Info";
 			// 
-			// RemainigEstimateUnittxt
+			// lblRemainingEstimateUnit
 			// 
-			this.RemainigEstimateUnittxt.AutoSize = true;
-			this.RemainigEstimateUnittxt.Location = new System.Drawing.Point(328, 239);
-			this.RemainigEstimateUnittxt.Name = "RemainigEstimateUnittxt";
-			this.RemainigEstimateUnittxt.Size = new System.Drawing.Size(0, 13);
-			this.RemainigEstimateUnittxt.TabIndex = 10;
+			this.lblRemainingEstimateUnit.AutoSize = true;
+			this.lblRemainingEstimateUnit.Location = new System.Drawing.Point(328, 239);
+			this.lblRemainingEstimateUnit.Name = "lblRemainingEstimateUnit";
+			this.lblRemainingEstimateUnit.Size = new System.Drawing.Size(0, 13);
+			this.lblRemainingEstimateUnit.TabIndex = 10;
 			// 
 			// remainingEstimatetxt
 			// 
@@ -329,6 +329,6 @@ namespace Telrino.OnTime.Stopwatch {
 		private System.Windows.Forms.CheckBox chkTimerLog;
 		private System.Windows.Forms.ToolTip toolTip;
 		private System.Windows.Forms.TextBox remainingEstimatetxt;
-		private System.Windows.Forms.Label RemainigEstimateUnittxt;
+		private System.Windows.Forms.Label lblRemainingEstimateUnit;
 	}
 }

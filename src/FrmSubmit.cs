@@ -57,7 +57,7 @@ namespace Telrino.OnTime.Stopwatch {
 							_remainingDuration = 0;
 							remainingEstimatetxt.Text = "0";
 							timeunit = _selectedTimeUnit;
-							RemainigEstimateUnittxt.Text = _selectedTimeUnit.abbreviation;
+							lblRemainingEstimateUnit.Text = _selectedTimeUnit.abbreviation;
 						}
 						else {
 							timeunit = OnTimeHandler.getTimeUnitsData(defect.remaining_duration.time_unit.id);
@@ -82,7 +82,7 @@ namespace Telrino.OnTime.Stopwatch {
 							else
 								remainingEstimatetxt.Text = "0";
 
-							RemainigEstimateUnittxt.Text = timeunit.abbreviation;
+							lblRemainingEstimateUnit.Text = timeunit.abbreviation;
 						}
 						break;
 					case 2:
@@ -95,7 +95,7 @@ namespace Telrino.OnTime.Stopwatch {
 							_remainingDuration = 0;
 							remainingEstimatetxt.Text = "0";
 							timeunit = _selectedTimeUnit;
-							RemainigEstimateUnittxt.Text = timeunit.abbreviation;
+							lblRemainingEstimateUnit.Text = timeunit.abbreviation;
 						}
 						else {
 							timeunit = OnTimeHandler.getTimeUnitsData(feature.remaining_duration.time_unit.id);
@@ -113,7 +113,7 @@ namespace Telrino.OnTime.Stopwatch {
 							else
 								remainingEstimatetxt.Text = "0";
 
-							RemainigEstimateUnittxt.Text = timeunit.abbreviation;
+							lblRemainingEstimateUnit.Text = timeunit.abbreviation;
 						}
 						break;
 					case 3:
@@ -126,7 +126,7 @@ namespace Telrino.OnTime.Stopwatch {
 							_remainingDuration = 0;
 							remainingEstimatetxt.Text = "0";
 							timeunit = _selectedTimeUnit;
-							RemainigEstimateUnittxt.Text = timeunit.abbreviation;
+							lblRemainingEstimateUnit.Text = timeunit.abbreviation;
 						}
 						else {
 							timeunit = OnTimeHandler.getTimeUnitsData(task.remaining_duration.time_unit.id);
@@ -144,7 +144,7 @@ namespace Telrino.OnTime.Stopwatch {
 							else
 								remainingEstimatetxt.Text = "0";
 
-							RemainigEstimateUnittxt.Text = timeunit.abbreviation;
+							lblRemainingEstimateUnit.Text = timeunit.abbreviation;
 						}
 						break;
 					case 4:
@@ -159,7 +159,7 @@ namespace Telrino.OnTime.Stopwatch {
 							_remainingDuration = 0;
 							remainingEstimatetxt.Text = "0";
 							timeunit = _selectedTimeUnit;
-							RemainigEstimateUnittxt.Text = timeunit.abbreviation;
+							lblRemainingEstimateUnit.Text = timeunit.abbreviation;
 						}
 						else {
 							timeunit = OnTimeHandler.getTimeUnitsData(incident.remaining_duration.time_unit.id);
@@ -177,7 +177,7 @@ namespace Telrino.OnTime.Stopwatch {
 							else
 								remainingEstimatetxt.Text = "0";
 
-							RemainigEstimateUnittxt.Text = timeunit.abbreviation;
+							lblRemainingEstimateUnit.Text = timeunit.abbreviation;
 						}
 						break;
 				}
@@ -438,11 +438,11 @@ namespace Telrino.OnTime.Stopwatch {
 		private void chkRemainingEstimate_CheckedChanged(object sender, EventArgs e) {
 			if (chkRemainingEstimate.Checked) {
 				remainingEstimatetxt.Enabled = true;
-				RemainigEstimateUnittxt.Enabled = true;
+				lblRemainingEstimateUnit.Enabled = true;
 			}
 			else {
 				remainingEstimatetxt.Enabled = false;
-				RemainigEstimateUnittxt.Enabled = false;
+				lblRemainingEstimateUnit.Enabled = false;
 			}
 		}
 		#endregion

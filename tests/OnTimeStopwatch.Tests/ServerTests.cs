@@ -125,7 +125,7 @@ namespace OnTimeStopwatch.Tests
             Assert.True(submit.PreShow(StoppedAfter((int)item_type.features, 2, TimeSpan.FromMinutes(30))));
 
             Assert.Equal("0", Ui.Field<TextBox>(submit, "remainingEstimatetxt").Text);
-            Assert.Equal("d", Ui.Field<Label>(submit, "RemainigEstimateUnittxt").Text);
+            Assert.Equal("d", Ui.Field<Label>(submit, "lblRemainingEstimateUnit").Text);
         }
 
         [Fact]
