@@ -12,7 +12,7 @@ namespace Telrino.OnTime.Stopwatch {
 		TimeUnit _selectedTimeUnit;
 		double _remainingDuration;
 		double _actualDuration;
-		TimeUnit timeunit;
+		TimeUnit _remainingTimeUnit;
 		double unchangedDuration;
 		string _msgBoxCaption = "OnTime Stopwatch";
 
@@ -56,11 +56,11 @@ namespace Telrino.OnTime.Stopwatch {
 						if (defect.remaining_duration.time_unit.id == 0) {
 							_remainingDuration = 0;
 							remainingEstimatetxt.Text = "0";
-							timeunit = _selectedTimeUnit;
+							_remainingTimeUnit = _selectedTimeUnit;
 							lblRemainingEstimateUnit.Text = _selectedTimeUnit.abbreviation;
 						}
 						else {
-							timeunit = OnTimeHandler.getTimeUnitsData(defect.remaining_duration.time_unit.id);
+							_remainingTimeUnit = OnTimeHandler.getTimeUnitsData(defect.remaining_duration.time_unit.id);
 							_remainingDuration = Convert.ToDouble(OnTimeHandler.getTimeMinutes(defect.remaining_duration));							
 							unchangedDuration = Convert.ToDouble(defect.remaining_duration.duration);
 
@@ -69,11 +69,11 @@ namespace Telrino.OnTime.Stopwatch {
 							// timer of 90 minutes rounds to 1.5 h, which is 90 minutes. So 480 -
 							// 90 = 390 minutes.
 							var RemainingEstimate = _remainingDuration - OnTimeHandler.getTimeMinutes(new Telrino.OnTime.Stopwatch.Duration {
-								duration = (float)Convert.ToDecimal(OnTimeTimerMethods.RoundTotalTime(timerItem.Duration, timeunit)),
-								time_unit = timeunit
+								duration = (float)Convert.ToDecimal(OnTimeTimerMethods.RoundTotalTime(timerItem.Duration, _remainingTimeUnit)),
+								time_unit = _remainingTimeUnit
 							});
 							// Converts back to the item's unit to one decimal: 390 / 60 = 6.5.
-							RemainingEstimate = Math.Round(RemainingEstimate / timeunit.conversion_factor, 1);
+							RemainingEstimate = Math.Round(RemainingEstimate / _remainingTimeUnit.conversion_factor, 1);
 
 							// A timer longer than the estimate would go negative, so the field
 							// shows 0 instead.
@@ -82,7 +82,7 @@ namespace Telrino.OnTime.Stopwatch {
 							else
 								remainingEstimatetxt.Text = "0";
 
-							lblRemainingEstimateUnit.Text = timeunit.abbreviation;
+							lblRemainingEstimateUnit.Text = _remainingTimeUnit.abbreviation;
 						}
 						break;
 					case 2:
@@ -94,26 +94,26 @@ namespace Telrino.OnTime.Stopwatch {
 						if (feature.remaining_duration.time_unit.id == 0) {
 							_remainingDuration = 0;
 							remainingEstimatetxt.Text = "0";
-							timeunit = _selectedTimeUnit;
-							lblRemainingEstimateUnit.Text = timeunit.abbreviation;
+							_remainingTimeUnit = _selectedTimeUnit;
+							lblRemainingEstimateUnit.Text = _remainingTimeUnit.abbreviation;
 						}
 						else {
-							timeunit = OnTimeHandler.getTimeUnitsData(feature.remaining_duration.time_unit.id);
+							_remainingTimeUnit = OnTimeHandler.getTimeUnitsData(feature.remaining_duration.time_unit.id);
 							_remainingDuration = Convert.ToDouble(OnTimeHandler.getTimeMinutes(feature.remaining_duration));							
 							unchangedDuration = Convert.ToDouble(feature.remaining_duration.duration);
 
 							var RemainingEstimate = _remainingDuration - OnTimeHandler.getTimeMinutes(new Telrino.OnTime.Stopwatch.Duration {
-								duration = (float)Convert.ToDecimal(OnTimeTimerMethods.RoundTotalTime(timerItem.Duration, timeunit)),
-								time_unit = timeunit
+								duration = (float)Convert.ToDecimal(OnTimeTimerMethods.RoundTotalTime(timerItem.Duration, _remainingTimeUnit)),
+								time_unit = _remainingTimeUnit
 							});
-							RemainingEstimate = Math.Round(RemainingEstimate / timeunit.conversion_factor, 1);
+							RemainingEstimate = Math.Round(RemainingEstimate / _remainingTimeUnit.conversion_factor, 1);
 
 							if (RemainingEstimate > 0)
 								remainingEstimatetxt.Text = RemainingEstimate.ToString();
 							else
 								remainingEstimatetxt.Text = "0";
 
-							lblRemainingEstimateUnit.Text = timeunit.abbreviation;
+							lblRemainingEstimateUnit.Text = _remainingTimeUnit.abbreviation;
 						}
 						break;
 					case 3:
@@ -125,26 +125,26 @@ namespace Telrino.OnTime.Stopwatch {
 						if (task.remaining_duration.time_unit.id == 0) {
 							_remainingDuration = 0;
 							remainingEstimatetxt.Text = "0";
-							timeunit = _selectedTimeUnit;
-							lblRemainingEstimateUnit.Text = timeunit.abbreviation;
+							_remainingTimeUnit = _selectedTimeUnit;
+							lblRemainingEstimateUnit.Text = _remainingTimeUnit.abbreviation;
 						}
 						else {
-							timeunit = OnTimeHandler.getTimeUnitsData(task.remaining_duration.time_unit.id);
+							_remainingTimeUnit = OnTimeHandler.getTimeUnitsData(task.remaining_duration.time_unit.id);
 							_remainingDuration = Convert.ToDouble(OnTimeHandler.getTimeMinutes(task.remaining_duration));							
 							unchangedDuration = Convert.ToDouble(task.remaining_duration.duration);
 							
 							var RemainingEstimate = _remainingDuration - OnTimeHandler.getTimeMinutes(new Telrino.OnTime.Stopwatch.Duration {
-								duration = (float)Convert.ToDecimal(OnTimeTimerMethods.RoundTotalTime(timerItem.Duration, timeunit)),
-								time_unit = timeunit
+								duration = (float)Convert.ToDecimal(OnTimeTimerMethods.RoundTotalTime(timerItem.Duration, _remainingTimeUnit)),
+								time_unit = _remainingTimeUnit
 							});
-							RemainingEstimate = Math.Round(RemainingEstimate / timeunit.conversion_factor, 1);
+							RemainingEstimate = Math.Round(RemainingEstimate / _remainingTimeUnit.conversion_factor, 1);
 
 							if (RemainingEstimate > 0)
 								remainingEstimatetxt.Text = RemainingEstimate.ToString();
 							else
 								remainingEstimatetxt.Text = "0";
 
-							lblRemainingEstimateUnit.Text = timeunit.abbreviation;
+							lblRemainingEstimateUnit.Text = _remainingTimeUnit.abbreviation;
 						}
 						break;
 					case 4:
@@ -158,26 +158,26 @@ namespace Telrino.OnTime.Stopwatch {
 						if (incident.remaining_duration.time_unit.id == 0) {
 							_remainingDuration = 0;
 							remainingEstimatetxt.Text = "0";
-							timeunit = _selectedTimeUnit;
-							lblRemainingEstimateUnit.Text = timeunit.abbreviation;
+							_remainingTimeUnit = _selectedTimeUnit;
+							lblRemainingEstimateUnit.Text = _remainingTimeUnit.abbreviation;
 						}
 						else {
-							timeunit = OnTimeHandler.getTimeUnitsData(incident.remaining_duration.time_unit.id);
+							_remainingTimeUnit = OnTimeHandler.getTimeUnitsData(incident.remaining_duration.time_unit.id);
 							_remainingDuration = Convert.ToDouble(OnTimeHandler.getTimeMinutes(incident.remaining_duration));							
 							unchangedDuration = Convert.ToDouble(incident.remaining_duration.duration);
 							
 							var RemainingEstimate = _remainingDuration - OnTimeHandler.getTimeMinutes(new Telrino.OnTime.Stopwatch.Duration {
-								duration = (float)Convert.ToDecimal(OnTimeTimerMethods.RoundTotalTime(timerItem.Duration, timeunit)),
-								time_unit = timeunit
+								duration = (float)Convert.ToDecimal(OnTimeTimerMethods.RoundTotalTime(timerItem.Duration, _remainingTimeUnit)),
+								time_unit = _remainingTimeUnit
 							});
-							RemainingEstimate = Math.Round(RemainingEstimate / timeunit.conversion_factor, 1);
+							RemainingEstimate = Math.Round(RemainingEstimate / _remainingTimeUnit.conversion_factor, 1);
 
 							if (RemainingEstimate > 0)
 								remainingEstimatetxt.Text = RemainingEstimate.ToString();
 							else
 								remainingEstimatetxt.Text = "0";
 
-							lblRemainingEstimateUnit.Text = timeunit.abbreviation;
+							lblRemainingEstimateUnit.Text = _remainingTimeUnit.abbreviation;
 						}
 						break;
 				}
@@ -338,7 +338,7 @@ namespace Telrino.OnTime.Stopwatch {
 
 			try {
 				// When the box is checked, the remaining estimate is taken as typed, in the item's
-				// unit (timeunit).
+				// unit (_remainingTimeUnit).
 				_remainingDuration = Convert.ToDouble(remainingEstimatetxt.Text);	
 			}
 			catch (FormatException) {
@@ -362,7 +362,7 @@ namespace Telrino.OnTime.Stopwatch {
 												_selectedTimeUnit.id,
 												DateTime.Now,
 												description,
-												_remainingDuration, timeunit.id);
+												_remainingDuration, _remainingTimeUnit.id);
 			}
 			catch (WebException) {
 				response = null;
