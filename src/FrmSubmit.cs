@@ -44,7 +44,7 @@ namespace Telrino.OnTime.Stopwatch {
 			// Get current remaining duration.
 			try {
 				switch (timerItem.ItemTypeID) {
-					case 1:
+					case (int)item_type.defects:
 						Defect defect = OnTimeHandler.getDefectDataByID(timerItem.ItemID);
 						if (defect == null) {
 							System.Windows.Forms.MessageBox.Show("The item you are trying to submit could not be found in the OnTime database, please ensure the item has not been deleted and that you have permissions to access the item.", _msgBoxCaption);
@@ -85,7 +85,7 @@ namespace Telrino.OnTime.Stopwatch {
 							lblRemainingEstimateUnit.Text = _remainingTimeUnit.abbreviation;
 						}
 						break;
-					case 2:
+					case (int)item_type.features:
 						Feature feature = OnTimeHandler.getFeatureDataByID(timerItem.ItemID);
 						if (feature == null) {
 							System.Windows.Forms.MessageBox.Show("The item you are trying to submit could not be found in the OnTime database, please ensure the item has not been deleted and that you have permissions to access the item.", _msgBoxCaption);
@@ -116,7 +116,7 @@ namespace Telrino.OnTime.Stopwatch {
 							lblRemainingEstimateUnit.Text = _remainingTimeUnit.abbreviation;
 						}
 						break;
-					case 3:
+					case (int)item_type.tasks:
 						Task task = OnTimeHandler.getTaskDataByID(timerItem.ItemID);
 						if (task == null) {
 							System.Windows.Forms.MessageBox.Show("The item you are trying to submit could not be found in the OnTime database, please ensure the item has not been deleted and that you have permissions to access the item.", _msgBoxCaption);
@@ -147,7 +147,7 @@ namespace Telrino.OnTime.Stopwatch {
 							lblRemainingEstimateUnit.Text = _remainingTimeUnit.abbreviation;
 						}
 						break;
-					case 4:
+					case (int)item_type.incidents:
 						// Incidents are looked up by ItemNumber, while the other three types use
 						// ItemID.
 						Incident incident = OnTimeHandler.getIncidentDataByID(timerItem.ItemNumber);

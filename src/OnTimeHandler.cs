@@ -643,28 +643,28 @@ public class OnTimeHandler
             {
                 switch (FilterType)
                 {
-                    case 1:
+                    case (int)item_type.defects:
                         Defects defects = makeGetRequest<Defects>(string.Format("{0}/api/v2/defects?access_token={1}{2}{3}&filter_id={4}{5}", StopWatchSave.Instance.activeUrl, user.access_token, projectString, searchText, filterId, includeRelatedItems));
                         foreach (Defect d in defects.data)
                         {
                             items.Add(d);
                         }
                         break;
-                    case 2:
+                    case (int)item_type.features:
                         Features features = makeGetRequest<Features>(string.Format("{0}/api/v2/features?access_token={1}{2}{3}&filter_id={4}{5}", StopWatchSave.Instance.activeUrl, user.access_token, projectString, searchText, filterId, includeRelatedItems));
                         foreach (Feature d in features.data)
                         {
                             items.Add(d);
                         }
                         break;
-                    case 3:
+                    case (int)item_type.tasks:
                         Tasks tasks = makeGetRequest<Tasks>(string.Format("{0}/api/v2/tasks?access_token={1}{2}{3}&filter_id={4}{5}", StopWatchSave.Instance.activeUrl, user.access_token, projectString, searchText, filterId, includeRelatedItems));
                         foreach (Task d in tasks.data)
                         {
                             items.Add(d);
                         }
                         break;
-                    case 4:
+                    case (int)item_type.incidents:
                         Incidents incidents = makeGetRequest<Incidents>(string.Format("{0}/api/v2/incidents?access_token={1}{2}{3}&filter_id={4}{5}", StopWatchSave.Instance.activeUrl, user.access_token, projectString, searchText, filterId, includeRelatedItems));
                         foreach (Incident d in incidents.data)
                         {

@@ -229,7 +229,7 @@ public class OnTimeTimerMethods
                 TypeItem x = new TypeItem();
                 x.label = itemTypes.item_types.defects.p_label;
                 x.item_type = "defects";
-                x.id = 1;
+                x.id = (int)item_type.defects;
                 types.Add(x);
             }
             if (itemTypes.item_types.features != null)
@@ -237,7 +237,7 @@ public class OnTimeTimerMethods
                 TypeItem x = new TypeItem();
                 x.label = itemTypes.item_types.features.p_label;
                 x.item_type = "features";
-                x.id = 2;
+                x.id = (int)item_type.features;
                 types.Add(x);
             }
             if (itemTypes.item_types.tasks != null)
@@ -245,7 +245,7 @@ public class OnTimeTimerMethods
                 TypeItem x = new TypeItem();
                 x.label = itemTypes.item_types.tasks.p_label;
                 x.item_type = "tasks";
-                x.id = 3;
+                x.id = (int)item_type.tasks;
                 types.Add(x);
             }
             if (itemTypes.item_types.incidents != null)
@@ -253,7 +253,7 @@ public class OnTimeTimerMethods
                 TypeItem x = new TypeItem();
                 x.label = itemTypes.item_types.incidents.p_label;
                 x.item_type = "incidents";
-                x.id = 4;
+                x.id = (int)item_type.incidents;
                 types.Add(x);
             }
         }
