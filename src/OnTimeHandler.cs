@@ -71,8 +71,7 @@ public class OnTimeHandler
     /// </summary>
     public static int CorrectworklogType(int worklogtype)
     {
-        int type = worklogtype;
-        switch (type)
+        switch (worklogtype)
         {
             case 0:
                 return 1;
@@ -95,9 +94,6 @@ public class OnTimeHandler
         request.Method = "POST";
         request.ContentType = "application/json;charset=utf-8";
 
-        // The enum name of itemTypeId becomes the item_type string in the payload; an id with no
-        // enum member serializes as its number.
-        item_type temp = (item_type)itemTypeId;
        
         
         JavaScriptSerializer jss = new JavaScriptSerializer();
@@ -109,7 +105,9 @@ public class OnTimeHandler
         {
             user = new UserInformationData() { id = user.data.id },
             work_done = new WorkDone() { duration = (float)workDuration, time_unit = new TimeUnit() { id = workDurationType } },
-            item = new TypeItem { id = itemId, item_type = temp.ToString() },
+            // The enum name of itemTypeId becomes the item_type string in the payload; an id with
+            // no enum member serializes as its number.
+            item = new TypeItem { id = itemId, item_type = ((item_type)itemTypeId).ToString() },
             work_log_type = new WorklogType() { id = CorrectworklogType(worklogType) },
             description = workDesc,
             date_time = workDate,
@@ -165,8 +163,7 @@ public class OnTimeHandler
                 SuperItem super = jss.Deserialize<SuperItem>(jsonString);
                 // A null super (empty body) throws NullReferenceException here, which the
                 // get...DataByID callers catch and turn into null.
-                T tObject = (T)super.data;
-                return tObject;
+                return (T)super.data;
             }
         }
         catch (WebException)
@@ -416,8 +413,7 @@ public class OnTimeHandler
         }
         catch (NullReferenceException)
         {
-            Defect defect = null;
-            return defect;
+            return null;
         }
     }
     public static Features getFeaturesData()
@@ -446,8 +442,7 @@ public class OnTimeHandler
         }
         catch (NullReferenceException)
         {
-            Feature feature = null;
-            return feature;
+            return null;
         }
     }
     public static Tasks getTasksData()
@@ -476,8 +471,7 @@ public class OnTimeHandler
         }
         catch (NullReferenceException)
         {
-            Task task = null;
-            return task;
+            return null;
         }
     }
     public static Incidents getIncidentsData()
@@ -510,8 +504,7 @@ public class OnTimeHandler
         }
         catch (NullReferenceException)
         {
-            Incident incident = null;
-            return incident;
+            return null;
         }
     }
     public static Settings getSettingsData()
