@@ -176,7 +176,7 @@ public class OnTimeTimerMethods
     public static String RoundTotalTime(TimeSpan timeSpan, TimeUnit timeUnit)
     {
         // A conversion factor of 0 yields Infinity or NaN rather than an exception.
-        double ret = (double)timeSpan.TotalMinutes / (double)timeUnit.conversion_factor;
+        double ret = timeSpan.TotalMinutes / timeUnit.conversion_factor;
         RoundingType currentRounding;
         double roundingInterval;
         
@@ -300,37 +300,29 @@ public class OnTimeTimerMethods
 
         foreach (Item oldItem in list)
         {
-            Defect d = new Defect();
-            Feature f = new Feature();
-            Task t = new Task();
-            Incident i = new Incident();
             OnTimeItem newItem = new OnTimeItem();
 
             // The runtime type has to match exactly, so subclasses of Defect and the others get no
             // type name or id.
-            if (Object.ReferenceEquals(oldItem.GetType(), d.GetType()) && (settings.item_types.defects != null))
+            if (Object.ReferenceEquals(oldItem.GetType(), typeof(Defect)) && (settings.item_types.defects != null))
             {
-                item_type type = item_type.defects;
                 newItem.ItemTypeName = settings.item_types.defects.p_label;
-                newItem.ItemTypeID = (int)(type);
+                newItem.ItemTypeID = (int)item_type.defects;
             }
-            if (Object.ReferenceEquals(oldItem.GetType(), f.GetType()) && (settings.item_types.features != null))
+            if (Object.ReferenceEquals(oldItem.GetType(), typeof(Feature)) && (settings.item_types.features != null))
             {
-                item_type type = item_type.features;
                 newItem.ItemTypeName = settings.item_types.features.p_label;
-                newItem.ItemTypeID = (int)(type);
+                newItem.ItemTypeID = (int)item_type.features;
             }
-            if (Object.ReferenceEquals(oldItem.GetType(), t.GetType()) && (settings.item_types.tasks != null))
+            if (Object.ReferenceEquals(oldItem.GetType(), typeof(Task)) && (settings.item_types.tasks != null))
             {
-                item_type type = item_type.tasks;
                 newItem.ItemTypeName = settings.item_types.tasks.p_label;
-                newItem.ItemTypeID = (int)(type);
+                newItem.ItemTypeID = (int)item_type.tasks;
             }
-            if (Object.ReferenceEquals(oldItem.GetType(), i.GetType()) && (settings.item_types.incidents != null))
+            if (Object.ReferenceEquals(oldItem.GetType(), typeof(Incident)) && (settings.item_types.incidents != null))
             {
-                item_type type = item_type.incidents;
                 newItem.ItemTypeName = settings.item_types.incidents.p_label;
-                newItem.ItemTypeID = (int)(type);
+                newItem.ItemTypeID = (int)item_type.incidents;
             }
 
             newItem.ItemID = oldItem.id;
