@@ -142,12 +142,12 @@ public class OnTimeTimerMethods
 
         foreach (TimeUnit x in unitList.data)
         {
-            TimeUnit timeBox = new TimeUnit();
-            timeBox.abbreviation = x.abbreviation;
-            timeBox.conversion_factor = x.conversion_factor;
-            timeBox.id = x.id;
-            timeBox.name = x.name;
-            tempUnits.Add(timeBox);
+            TimeUnit unit = new TimeUnit();
+            unit.abbreviation = x.abbreviation;
+            unit.conversion_factor = x.conversion_factor;
+            unit.id = x.id;
+            unit.name = x.name;
+            tempUnits.Add(unit);
         }
         return tempUnits;
     }
@@ -157,11 +157,11 @@ public class OnTimeTimerMethods
     public static List<ListBoxItem> GetWorklogTypes()
     {
         List<ListBoxItem> worklogTypes = new List<ListBoxItem>();
-        Worklogtypes esx = OnTimeHandler.getWorkLogTypesData();
-        if (esx == null) return worklogTypes;
-        foreach (Worklogtype cd in esx.data)
+        Worklogtypes serverTypes = OnTimeHandler.getWorkLogTypesData();
+        if (serverTypes == null) return worklogTypes;
+        foreach (Worklogtype type in serverTypes.data)
         {
-            ListBoxItem boxItem = new ListBoxItem(cd.id, cd.name);
+            ListBoxItem boxItem = new ListBoxItem(type.id, type.name);
             worklogTypes.Add(boxItem);
         }
         return worklogTypes;
