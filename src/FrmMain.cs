@@ -828,8 +828,7 @@ namespace Telrino.OnTime.Stopwatch
                 case (int)item_type.defects:
                     Defect d = OnTimeHandler.getDefectDataByID(int.Parse(id));
                     if (d == null) return null;
-                    OnTimeItem dot = new OnTimeItem(d.id, (int)item_type.defects, d.priority.order, d.status.order, d.number, d.name, d.project.name, d.assigned_to.name, d.priority.name, d.status.name, d.workflow_step.name);
-                    newItem = dot;
+                    newItem = new OnTimeItem(d.id, (int)item_type.defects, d.priority.order, d.status.order, d.number, d.name, d.project.name, d.assigned_to.name, d.priority.name, d.status.name, d.workflow_step.name);
                     break;
                 case (int)item_type.features:
                     Feature f = OnTimeHandler.getFeatureDataByID(int.Parse(id));
@@ -837,20 +836,17 @@ namespace Telrino.OnTime.Stopwatch
                     {
                         return null;
                     }
-                    OnTimeItem fot = new OnTimeItem(f.id, (int)item_type.features, f.priority.order, f.status.order, f.number, f.name, f.project.name, f.assigned_to.name, f.priority.name, f.status.name, f.workflow_step.name);
-                    newItem = fot;
+                    newItem = new OnTimeItem(f.id, (int)item_type.features, f.priority.order, f.status.order, f.number, f.name, f.project.name, f.assigned_to.name, f.priority.name, f.status.name, f.workflow_step.name);
                     break;
                 case (int)item_type.tasks:
                     Task t = OnTimeHandler.getTaskDataByID(int.Parse(id));
                     if (t == null) return null;
-                    OnTimeItem tot = new OnTimeItem(t.id, (int)item_type.tasks, t.priority.order, t.status.order, t.number, t.name, t.project.name, t.assigned_to.name, t.priority.name, t.status.name, t.workflow_step.name);
-                    newItem = tot;
+                    newItem = new OnTimeItem(t.id, (int)item_type.tasks, t.priority.order, t.status.order, t.number, t.name, t.project.name, t.assigned_to.name, t.priority.name, t.status.name, t.workflow_step.name);
                     break;
                 case (int)item_type.incidents:
                     Incident inc = OnTimeHandler.getIncidentDataByID(id);
                     if (inc == null) return null;
-                    OnTimeItem iot = new OnTimeItem(inc.id, (int)item_type.incidents, inc.priority.order, inc.status.order, inc.number, inc.name, inc.project.name, inc.assigned_to.name, inc.priority.name, inc.status.name, inc.workflow_step.name);
-                    newItem = iot;
+                    newItem = new OnTimeItem(inc.id, (int)item_type.incidents, inc.priority.order, inc.status.order, inc.number, inc.name, inc.project.name, inc.assigned_to.name, inc.priority.name, inc.status.name, inc.workflow_step.name);
                     break;
             }
             return newItem;
