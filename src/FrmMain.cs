@@ -793,11 +793,11 @@ namespace Telrino.OnTime.Stopwatch
                 // The lowercased type name must match an item_type member exactly, or Enum.Parse
                 // throws. The enum's numeric value then becomes the id that CreateOnTimeItem
                 // switches on, with cases 1 to 4.
-                item_type ity = (item_type)Enum.Parse(typeof(item_type), ti.item_type.ToLower());
-                ti.id = (int)ity;
+                item_type itemType = (item_type)Enum.Parse(typeof(item_type), ti.item_type.ToLower());
+                ti.id = (int)itemType;
                 // Incidents are the only type looked up by the raw string id. The other types go
                 // through int.Parse in CreateOnTimeItem.
-                if (ity == item_type.incidents) ti.number = param[0] as string;
+                if (itemType == item_type.incidents) ti.number = param[0] as string;
 
                 string id = param[0] as string;
                 if (String.IsNullOrEmpty(id) || ti == null) return;
