@@ -86,8 +86,7 @@ namespace Telrino.OnTime.Stopwatch {
 
 					// FileMode.Create truncates the existing file, so each save replaces the whole
 					// file.
-					using (FileStream fs = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + saveFilePath + "\\" + versionNumber + "\\" + fileName, FileMode.Create))
-					using (MemoryStream ms = new MemoryStream()) {
+					using (FileStream fs = new FileStream(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + saveFilePath + "\\" + versionNumber + "\\" + fileName, FileMode.Create)) {
 						JavaScriptSerializer serializer = new JavaScriptSerializer();
 						using (StreamWriter writer = new StreamWriter(fs)) {
 							writer.Write(serializer.Serialize(Instance));
