@@ -56,14 +56,14 @@ public class OnTimeHandler
             return false;
         }
 
-        String request = makeGetRequestRaw(string.Format("{0}/api/v2/projects?access_token={1}", StopWatchSave.Instance.activeUrl, user.access_token));
+        String response = makeGetRequestRaw(string.Format("{0}/api/v2/projects?access_token={1}", StopWatchSave.Instance.activeUrl, user.access_token));
 
-        if (request == null)
+        if (response == null)
         {
             return false;
         }
 
-        return !(request.Contains("invalid_token"));
+        return !(response.Contains("invalid_token"));
     }
     /// <summary>
     /// Maps the caller's worklog type onto the id sent to the service: 0 becomes 1, 1 becomes 2,
