@@ -313,8 +313,7 @@ public class OnTimeHandler
                 // Item lists can exceed the serializer's default length limit, so the cap is
                 // raised to the maximum.
                 jss.MaxJsonLength = Int32.MaxValue;
-                T projObject = jss.Deserialize<T>(jsonString);
-                return projObject;
+                return jss.Deserialize<T>(jsonString);
             }
         }
         catch (WebException)
