@@ -23,15 +23,15 @@ public class OnTimeHandler
     [Obsolete("Login flow now requires a reference to the calling FrmConfig; use the other overload of this method", true)]
     public static void Login()
     {
-        FrmLogin secondForm = new FrmLogin();
-        secondForm.Show();
+        FrmLogin loginForm = new FrmLogin();
+        loginForm.Show();
     }
 
     public static void Login(FrmConfig source)
     {
-        FrmLogin secondForm = new FrmLogin();
-        secondForm.setSourceConfig(source);
-        secondForm.Show();
+        FrmLogin loginForm = new FrmLogin();
+        loginForm.setSourceConfig(source);
+        loginForm.Show();
     }
     public static void logOut()
     {
