@@ -209,10 +209,10 @@ namespace Telrino.OnTime.Stopwatch {
         /// Settings are saved only when the dialog is confirmed with OK.
         /// </summary>
         private static void ShowSettings() {
-            using (FrmConfig e = new FrmConfig()) {
-                e.ShowDialog();
+            using (FrmConfig config = new FrmConfig()) {
+                config.ShowDialog();
 
-                if (e.DialogResult == DialogResult.OK) {
+                if (config.DialogResult == DialogResult.OK) {
                     StopWatchSave.Save();
                 }
             }
